@@ -1,0 +1,7 @@
+/// <summary>
+/// None is the default value for an unset field of this type.
+/// </summary>
+public enum AndroidToolEnum {
+  None,
+  VideoClick,
+}
