@@ -23,6 +23,8 @@ public class PausePanelView : MonoBehaviour
 
         // This resets the time scale, which would otherwise stay paused into the loaded scene.
         Time.timeScale = 1;
+        // The static lap counter survives scene loads, so it is cleared before leaving.
+        SecondCheck.a = 0;
         SceneManager.LoadScene("StartScene");
     
     }
