@@ -16,14 +16,9 @@ namespace UnityEngine
         public static bool operator ==(Object a, Object b) => a ? (object)a == b : !b;
         public static bool operator !=(Object a, Object b) => !(a == b);
 
-        public static void Destroy(Object o)
-        {
-            if (o is Component c) { c.destroyed = true; c.gameObject.components.Remove(c); }
-            else if (o is GameObject g) Engine.Destroy(g);
-        }
+        public static void Destroy(Object obj) => Engine.Destroy((GameObject)obj);
 
-        public static void DontDestroyOnLoad(Object o) =>
-            ((o as Component)?.gameObject ?? (GameObject)o).keep = true;
+        public static void DontDestroyOnLoad(Object target) => ((GameObject)target).keep = true;
 
         public static T FindObjectOfType<T>() where T : class =>
             Engine.Active().SelectMany(g => g.components).OfType<T>().FirstOrDefault();
@@ -77,7 +72,7 @@ namespace UnityEngine
     {
         public GameObject gameObject { get; internal set; }
         public Transform transform => gameObject.transform;
-        public string tag { get => gameObject.tag; set => gameObject.tag = value; }
+        public string tag => gameObject.tag;
         public override string name { get => gameObject.name; set => gameObject.name = value; }
         public T GetComponent<T>() where T : class => gameObject.GetComponent<T>();
     }
