@@ -2,7 +2,6 @@
 // one a line: run S, tap, click NAME, send OBJECT METHOD [TEXT], show.
 using System;
 using System.Globalization;
-using System.Linq;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
