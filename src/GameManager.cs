@@ -118,7 +118,7 @@ public class GameManager : MonoBehaviour
 
 
             }
-            if (min == c)
+            else if (min == c)
             {
                 c = 3;
                 ig.c = players[2].name;
@@ -138,7 +138,7 @@ public class GameManager : MonoBehaviour
 
 
             }
-            if (min == d)
+            else if (min == d)
             {
                 d = 3;
                 ig.c = players[3].name;
@@ -159,7 +159,7 @@ public class GameManager : MonoBehaviour
         }
 
         // The next three blocks repeat the same pattern with b, c or d as the last-placed runner.
-        if (min == b)
+        else if (min == b)
         {
             b = 4;
             ig.d = players[1].name;
@@ -182,7 +182,7 @@ public class GameManager : MonoBehaviour
                     ig.a = players[2].name;
                 }
             }
-            if (min == c)
+            else if (min == c)
             {
                 c = 3;
                 ig.c = players[2].name;
@@ -200,7 +200,7 @@ public class GameManager : MonoBehaviour
                     ig.a = players[0].name;
                 }
             }
-            if (min == d)
+            else if (min == d)
             {
                 d = 3;
                 ig.c = players[3].name;
@@ -220,7 +220,7 @@ public class GameManager : MonoBehaviour
             }
         }
 
-        if (min == c)
+        else if (min == c)
         {
             c = 4;
             ig.d = players[2].name;
@@ -243,7 +243,7 @@ public class GameManager : MonoBehaviour
                     ig.a = players[1].name;
                 }
             }
-            if (min == b)
+            else if (min == b)
             {
                 b = 3;
                 ig.c = players[1].name;
@@ -261,7 +261,7 @@ public class GameManager : MonoBehaviour
                     ig.a = players[0].name;
                 }
             }
-            if (min == d)
+            else if (min == d)
             {
                 d = 3;
                 ig.c = players[3].name;
@@ -281,7 +281,7 @@ public class GameManager : MonoBehaviour
             }
         }
 
-        if (min == d)
+        else if (min == d)
         {
             d = 4;
             ig.d = players[3].name;
@@ -304,7 +304,7 @@ public class GameManager : MonoBehaviour
                     ig.a = players[1].name;
                 }
             }
-            if (min == b)
+            else if (min == b)
             {
                 b = 3;
                 ig.c = players[1].name;
@@ -322,7 +322,7 @@ public class GameManager : MonoBehaviour
                     ig.a = players[0].name;
                 }
             }
-            if (min == c)
+            else if (min == c)
             {
                 c = 3;
                 ig.c = players[2].name;

@@ -15,10 +15,12 @@ public class ZipLine : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        // Stops within 0.2 units because Lerp by a fraction only approaches the end point.
-        if (mover && Vector3.Distance(mover.transform.position, endPositionTransfrom.transform.position) <= 0.2f)
+        // Stops within 0.2 units because Lerp by a fraction only approaches the end point, and
+        // gives the player its controls back.
+        if (mover && startMoving && Vector3.Distance(mover.transform.position, endPositionTransfrom.transform.position) <= 0.2f)
         {
             startMoving = false;
+            mover.GetComponent<PlayerController>().enabled = true;
         }
         
         if(startMoving)
@@ -35,7 +37,7 @@ public class ZipLine : MonoBehaviour
         {
             startMoving = true;
             mover = other.gameObject;
-            // Player controls stay disabled here even after arrival.
+            // Player controls stay disabled until arrival.
             mover.GetComponent<PlayerController>().enabled = false;
         }
     }

@@ -312,18 +312,20 @@ public class JobTests
     }
 
     [Fact]
-    public void J15_ZipLineCarriesThePlayerToItsEnd()
+    public void J15_ZipLineCarriesThePlayerToItsEndAndGivesBackTheControls()
     {
-        var player = Play.Level().players[0].GetComponent<PlayerController>();
+        var gm = Play.Level();
+        var player = gm.players[0].GetComponent<PlayerController>();
         var end = GameObject.Find("ZipEnd").transform.position;
         Assert.True(Play.Until(() => player.transform.eulerAngles.y == 90 && player.transform.position.x > 3, 10));
         Engine.Tap(false);
         Assert.True(Play.Until(() => !player.enabled, 1));
-        Engine.Run(2);
-        var at = player.transform.position;
-        Assert.InRange(Vector3.Distance(at, end), 0, 0.2f);
-        Engine.Run(1);
-        Assert.Equal(at, player.transform.position);
-        Assert.False(player.enabled);
+        Assert.True(Play.Until(() => player.enabled, 2));
+        Assert.InRange(Vector3.Distance(player.transform.position, end), 0, 0.2f);
+        // It lands past the pad: a tap at the wall jumps it off.
+        Assert.True(Play.Until(() => player.controller.isGrounded && player.transform.position.x > 19, 1));
+        Engine.Tap(false);
+        Assert.True(Play.Until(() => gm.fourthWinner != "", 60));
+        Assert.Contains("Player", new[] { gm.firstWinner, gm.secondWinner, gm.thirdWinner, gm.fourthWinner });
     }
 }
