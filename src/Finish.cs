@@ -33,7 +33,7 @@ public class Finish : MonoBehaviour
     {
         if (laps >= 3)//当路程大于等于3的情况下
         {
-            if (SecondCheck.a==3 || other.GetComponent<AIController>().lapsCount == 3)//当第二个检查点到达3次的时候 或者 AI的laps的值等于3
+            if (SecondCheck.lapsCount==3 || other.GetComponent<AIController>().lapsCount == 3)//当第二个检查点到达3次的时候 或者 AI的laps的值等于3
             {
                 if (other.tag.Contains("Player") || other.tag.Contains("AIEnemy"))
                 {

@@ -37,13 +37,13 @@ public class LevelFinish : MonoBehaviour
     {
         int temp = 0;
         // The static lap counter survives scene loads, so it is cleared before leaving.
-        SecondCheck.a = temp;
+        SecondCheck.lapsCount = temp;
         SceneManager.LoadScene("StartScene");
     }
     public void Next()
     {
         int temp = 0;
-        SecondCheck.a = temp;
+        SecondCheck.lapsCount = temp;
         int nextSceneIndex = SceneManager.GetActiveScene().buildIndex + 1;
         // After build index 6, play wraps back to index 2, the first level.
         if (nextSceneIndex > 6)

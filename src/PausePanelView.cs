@@ -24,7 +24,7 @@ public class PausePanelView : MonoBehaviour
         // This resets the time scale, which would otherwise stay paused into the loaded scene.
         Time.timeScale = 1;
         // The static lap counter survives scene loads, so it is cleared before leaving.
-        SecondCheck.a = 0;
+        SecondCheck.lapsCount = 0;
         SceneManager.LoadScene("StartScene");
     
     }

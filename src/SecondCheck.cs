@@ -5,7 +5,7 @@ public class SecondCheck : MonoBehaviour
     /// <summary>
     /// Static, so one count is shared by every trigger and kept across scene loads.
     /// </summary>
-    public static int a;
+    public static int lapsCount;
     public static int b;
     private void OnTriggerEnter(Collider other)
     {
@@ -16,8 +16,8 @@ public class SecondCheck : MonoBehaviour
         // Counts any collider whose tag contains "Player".
         if (other.tag.Contains("Player"))
         {
-            a++;
-            print(a);
+            lapsCount++;
+            print(lapsCount);
         }
     }
 

@@ -130,7 +130,7 @@ public class JobTests
         var gm = Play.Race();
         Engine.Frame();
         Assert.Equal(new[] { "Red", "Player", "Blue", "Green" }, new[] { gm.firstWinner, gm.secondWinner, gm.thirdWinner, gm.fourthWinner });
-        Assert.Equal(3, SecondCheck.a);
+        Assert.Equal(3, SecondCheck.lapsCount);
         Assert.True(gm.gameOver);
         Assert.False(Play.Shown("InGame"));
         Assert.True(Play.Shown("Result"));
@@ -155,16 +155,16 @@ public class JobTests
         Engine.Frame();
         Assert.Equal(3, Play.Scene);
         Assert.Equal(1, PlayerPrefs.GetInt("CurrentLevel"));
-        Assert.Equal(0, SecondCheck.a);
+        Assert.Equal(0, SecondCheck.lapsCount);
         foreach (var (button, scene) in new[] { ("Exit", 1), ("Home", 1) })
         {
             Engine.Frame();
-            SecondCheck.a = 2;
+            SecondCheck.lapsCount = 2;
             CanvasScript.instance.levelCompFail.SetActive(true);
             Play.Click(button);
             Engine.Frame();
             Assert.Equal(scene, Play.Scene);
-            if (button == "Exit") Assert.Equal(0, SecondCheck.a);
+            if (button == "Exit") Assert.Equal(0, SecondCheck.lapsCount);
             Play.Click("Play");
             Engine.Frame();
         }
@@ -187,13 +187,13 @@ public class JobTests
         Engine.Run(1);
         Assert.NotEqual(at, player.position);
         // Leaving through the pause menu clears the lap counter, or the next race could not finish.
-        SecondCheck.a = 2;
+        SecondCheck.lapsCount = 2;
         Play.Click("Pause");
         Play.Click("Menu");
         Engine.Frame();
         Assert.Equal(1, Play.Scene);
         Assert.Equal(1, Time.timeScale);
-        Assert.Equal(0, SecondCheck.a);
+        Assert.Equal(0, SecondCheck.lapsCount);
     }
 
     [Fact]

@@ -15,7 +15,7 @@ static class Play
     public static void From(int buildIndex)
     {
         Scenes.Register();
-        SecondCheck.a = 0;
+        SecondCheck.lapsCount = 0;
         Engine.Start(buildIndex);
     }
 

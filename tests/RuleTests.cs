@@ -13,13 +13,13 @@ public class RuleTests
         void Pass(int runner) => finish.SendMessage("OnTriggerEnter", gm.players[runner].GetComponent<CharacterController>());
         gm.players[0].GetComponent<PlayerController>().lapsCount = 2;
         foreach (var (runner, laps) in new[] { (1, 1), (2, 2), (3, 2) }) gm.players[runner].GetComponent<AIController>().lapsCount = laps;
-        SecondCheck.a = 3;
+        SecondCheck.lapsCount = 3;
         Pass(1);
         Assert.Equal("", gm.firstWinner);
         // A computer runner finishes on its own third lap, whatever the player's second check says.
-        SecondCheck.a = 2;
+        SecondCheck.lapsCount = 2;
         Pass(1);
-        SecondCheck.a = 3;
+        SecondCheck.lapsCount = 3;
         Pass(0);
         Pass(3);
         Pass(2);
