@@ -38,10 +38,10 @@ public class ADManage : MonoBehaviour
     }
     public void ShowAD()
     {
-        AndroidTool.single.Ad2Func();
+        AndroidTool.single.ShowInterstitialAd();
     }
     public void ShowPauseAD()
     {
-        AndroidTool.single.Ad2Func();
+        AndroidTool.single.ShowInterstitialAd();
     }
 }

@@ -11,35 +11,35 @@ public class AndroidTool : MonoBehaviour
     /// <summary>
     /// 视频广告
     /// </summary>
-    private static string gameVideo1 = "GameVideo1";
+    private static string videoAd = "GameVideo1";
     /// <summary>
     /// 插屏广告
     /// </summary>
-    private static string gameVideo2 = "ChaPing";
+    private static string interstitialAd = "ChaPing";
     /// <summary>
     /// 按钮插屏广告
     /// </summary>
-    private static string gameVideo3 = "BtnChaPing";
+    private static string buttonInterstitialAd = "BtnChaPing";
     /// <summary>
     /// 联系客服
     /// </summary>
-    private static string gameVideo4 = "KeFu";
+    private static string customerService = "KeFu";
     /// <summary>
     /// 更多精彩
     /// </summary>
-    private static string gameVideo5 = "MoreGame";
+    private static string moreGames = "MoreGame";
     /// <summary>
     /// 关闭
     /// </summary>
-    private static string gameVideo6 = "U3DToAndroidExit";
+    private static string exitGame = "U3DToAndroidExit";
     /// <summary>
     /// 计时广告
     /// </summary>
-    private static string gameVideo7 = "TimerAD";
+    private static string timerAd = "TimerAD";
     /// <summary>
     /// 删除广告
     /// </summary>
-    private static string gameVideo8 = "DeleteAllAD";
+    private static string deleteAllAd = "DeleteAllAD";
     /// <summary>
     /// 版本
     /// </summary>
@@ -102,34 +102,33 @@ public class AndroidTool : MonoBehaviour
     {
         // This replaces any earlier callback for the same type; it does not add to it.
         actions[(int)type] = callBack;
-        Ad1Func(type);
+        ShowVideoAd(type);
     }
     /// <summary>
     /// 视频广告
     /// </summary>
-    private void Ad1Func(AndroidToolEnum i = AndroidToolEnum.None)
+    private void ShowVideoAd(AndroidToolEnum type = AndroidToolEnum.None)
     {
-        int str = (int)i;
-        Debug.Log(string.Format("视频广告{0}", i));
+        Debug.Log(string.Format("视频广告{0}", type));
         // The type is sent as its integer text, and Android must send that same text back to
         // AdSuccessCallBack.
-        jo.Call(gameVideo1, str.ToString());
+        jo.Call(videoAd, ((int)type).ToString());
     }
     /// <summary>
     /// 插屏广告
     /// </summary>
-    public void Ad2Func()
+    public void ShowInterstitialAd()
     {
         Debug.Log(string.Format("插屏广告"));
-        jo.Call(gameVideo2);
+        jo.Call(interstitialAd);
     }
     /// <summary>
     /// 按钮插屏广告
     /// </summary>
-    public void Ad3Func()
+    public void ShowButtonInterstitialAd()
     {
         Debug.Log(string.Format("按钮插屏广告"));
-        jo.Call(gameVideo3);
+        jo.Call(buttonInterstitialAd);
     }
     /// <summary>
     /// 客服
@@ -137,7 +136,7 @@ public class AndroidTool : MonoBehaviour
     public void KeFu()
     {
         Debug.Log("联系客服");
-        jo.Call(gameVideo4);
+        jo.Call(customerService);
     }
     /// <summary>
     /// 更多精彩
@@ -145,7 +144,7 @@ public class AndroidTool : MonoBehaviour
     public void MoreGame()
     {
         Debug.Log("更多精彩");
-        jo.Call(gameVideo5);
+        jo.Call(moreGames);
     }
     /// <summary>
     /// 退出广告
@@ -153,7 +152,7 @@ public class AndroidTool : MonoBehaviour
     public void ExitCallBack()
     {
         Debug.Log(string.Format("退出广告"));
-        jo.Call(gameVideo6);
+        jo.Call(exitGame);
     }
     /// <summary>
     /// 计时广告
@@ -161,7 +160,7 @@ public class AndroidTool : MonoBehaviour
     public void TimerAD()
     {
         Debug.Log(string.Format("计时广告"));
-        jo.Call(gameVideo7);
+        jo.Call(timerAd);
     }
     /// <summary>
     /// 删除所有广告
@@ -169,7 +168,7 @@ public class AndroidTool : MonoBehaviour
     public void DeleteAllAD()
     {
         Debug.Log(string.Format("删除广告"));
-        jo.Call(gameVideo8);
+        jo.Call(deleteAllAd);
     }
 
     /// <summary>
@@ -197,9 +196,9 @@ public class AndroidTool : MonoBehaviour
         actions[(int)type] = ((AdCallBack)actions[(int)type]) - callBack;
     }
     //设置唯一版本号
-    public void SetVersion(string _A)
+    public void SetVersion(string version)
     {
-        PlayerPrefs.SetString("VersionNum", _A);
+        PlayerPrefs.SetString("VersionNum", version);
     }
     //获取版本号
     public string GetVersion()
@@ -211,9 +210,9 @@ public class AndroidTool : MonoBehaviour
     public void UpdateVersion(GameObject kefu, GameObject moregame)
     {
         Debug.Log("zzz更新版本配置");
-        string Version = GetVersion();
+        string version = GetVersion();
         // Any value other than these three, including an empty saved value, changes nothing.
-        switch (Version)
+        switch (version)
         {
             case "Vivo":
                 kefu.SetActive(true);

@@ -37,7 +37,7 @@ public class GameManager : MonoBehaviour
         {
             canvas.inGame.SetActive(false);
             canvas.levelCompFail.SetActive(true);
-            AndroidTool.single.Ad2Func();
+            AndroidTool.single.ShowInterstitialAd();
             if (other.tag.Contains("Player"))
             {
                 other.transform.eulerAngles = new Vector3(0, 180, 0);

@@ -235,8 +235,8 @@ public class JobTests
         Play.From(1);
         Engine.Frame();
         var tool = AndroidTool.single;
-        tool.Ad2Func();
-        tool.Ad3Func();
+        tool.ShowInterstitialAd();
+        tool.ShowButtonInterstitialAd();
         tool.KeFu();
         tool.MoreGame();
         tool.TimerAD();
