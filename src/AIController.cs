@@ -41,7 +41,6 @@ public class AIController : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        moveVector = Vector3.zero;
         // Motion follows the facing direction, which ChangeDirectionBasedOnJump rotates.
         moveVector = transform.forward;
 
@@ -103,7 +102,6 @@ public class AIController : MonoBehaviour
             if (hit.collider.tag.Contains("Jump"))
             {
               
-                verticalVelocity = -1;
                 verticalVelocity = jumpFroce;
                 
 

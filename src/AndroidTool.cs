@@ -94,7 +94,7 @@ public class AndroidTool : MonoBehaviour
     /// </summary>
     public void IniVersion()
     {
-        Debug.Log(string.Format("选择版本"));
+        Debug.Log("选择版本");
         jo.Call(Version);
     }
     public delegate void AdCallBack();
@@ -119,7 +119,7 @@ public class AndroidTool : MonoBehaviour
     /// </summary>
     public void ShowInterstitialAd()
     {
-        Debug.Log(string.Format("插屏广告"));
+        Debug.Log("插屏广告");
         jo.Call(interstitialAd);
     }
     /// <summary>
@@ -127,7 +127,7 @@ public class AndroidTool : MonoBehaviour
     /// </summary>
     public void ShowButtonInterstitialAd()
     {
-        Debug.Log(string.Format("按钮插屏广告"));
+        Debug.Log("按钮插屏广告");
         jo.Call(buttonInterstitialAd);
     }
     /// <summary>
@@ -151,7 +151,7 @@ public class AndroidTool : MonoBehaviour
     /// </summary>
     public void ExitCallBack()
     {
-        Debug.Log(string.Format("退出广告"));
+        Debug.Log("退出广告");
         jo.Call(exitGame);
     }
     /// <summary>
@@ -159,7 +159,7 @@ public class AndroidTool : MonoBehaviour
     /// </summary>
     public void TimerAD()
     {
-        Debug.Log(string.Format("计时广告"));
+        Debug.Log("计时广告");
         jo.Call(timerAd);
     }
     /// <summary>
@@ -167,7 +167,7 @@ public class AndroidTool : MonoBehaviour
     /// </summary>
     public void DeleteAllAD()
     {
-        Debug.Log(string.Format("删除广告"));
+        Debug.Log("删除广告");
         jo.Call(deleteAllAd);
     }
 
@@ -178,11 +178,11 @@ public class AndroidTool : MonoBehaviour
     private void AdSuccessCallBack(string iStr = "0")
     {
         int i = int.Parse(iStr);
-        if (actions[(int)i] == null)
+        if (actions[i] == null)
         {
             throw new Exception(string.Format("此委托没有数据{0}", (AndroidToolEnum)i));
         }
-        ((AdCallBack)actions[(int)i])();
+        ((AdCallBack)actions[i])();
     }
     /// <summary>
     /// 移除事件

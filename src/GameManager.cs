@@ -83,7 +83,6 @@ public class GameManager : MonoBehaviour
     /// </summary>
     void CalCulatingRank()
     {
-        float totalDistance = FindObjectOfType<RankingSystem>().totalDistance;
         float a = players[0].GetComponent<PlayerController>().distanceTravalled;//四个玩家的终点距离
         float b = players[1].GetComponent<AIController>().distanceTravalled;
         float c = players[2].GetComponent<AIController>().distanceTravalled;

@@ -23,8 +23,7 @@ public class LevelFinish : MonoBehaviour
     {
         gmScript = FindObjectOfType<GameManager>();
         // The saved level is zero-based, so it is shown plus one.
-        int temp = PlayerPrefs.GetInt("CurrentLevel") + 1;
-        currentLvl.text = temp.ToString();
+        currentLvl.text = (PlayerPrefs.GetInt("CurrentLevel") + 1).ToString();
         currentLvlImg.sprite = currentLvlFilledImg;
     }
 
@@ -35,15 +34,13 @@ public class LevelFinish : MonoBehaviour
     }
     public void exit()
     {
-        int temp = 0;
         // The static lap counter survives scene loads, so it is cleared before leaving.
-        SecondCheck.lapsCount = temp;
+        SecondCheck.lapsCount = 0;
         SceneManager.LoadScene("StartScene");
     }
     public void Next()
     {
-        int temp = 0;
-        SecondCheck.lapsCount = temp;
+        SecondCheck.lapsCount = 0;
         int nextSceneIndex = SceneManager.GetActiveScene().buildIndex + 1;
         // After build index 6, play wraps back to index 2, the first level.
         if (nextSceneIndex > 6)

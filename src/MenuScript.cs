@@ -12,8 +12,7 @@ public class MenuScript : MonoBehaviour
     {
         fillImg1.sprite = filledImg1;
         // The saved level defaults to 0 and is shown one-based.
-        int temp = PlayerPrefs.GetInt("CurrentLevel", 0) + 1;
-        currentLevel.text = temp.ToString();
+        currentLevel.text = (PlayerPrefs.GetInt("CurrentLevel", 0) + 1).ToString();
     }
     public void Play()
     {

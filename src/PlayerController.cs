@@ -54,7 +54,6 @@ public class PlayerController : SingletonMono<PlayerController>
 
     void Update()
     {
-        moveVector = Vector3.zero;
         moveVector = transform.forward;
 
         if (controller.isGrounded)
@@ -98,9 +97,7 @@ public class PlayerController : SingletonMono<PlayerController>
                 isCanAddSpeed = false;
                 curTime = maxTime;
             }
-            Vector3 addTemp = lastMove;
-            addTemp *= 2;
-            controller.Move(addTemp * Time.deltaTime);
+            controller.Move(lastMove * 2 * Time.deltaTime);
         }
         else
         {
@@ -153,10 +150,10 @@ public class PlayerController : SingletonMono<PlayerController>
 
     private void ChangeDirectionBasedOnJump(ControllerColliderHit hit)
     {
-        Vector3 normalizeValue = hit.normal.normalized;
+        Vector3 collisionNormal = hit.normal.normalized;
 
         // Yaw is normal.x times 90: 1 gives 90°, -1 gives -90°, and a wall facing along z gives 0.
-        transform.eulerAngles = new Vector3(0, (normalizeValue.x), 0) * 90f;
+        transform.eulerAngles = new Vector3(0, collisionNormal.x, 0) * 90f;
     }
 
 

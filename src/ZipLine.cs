@@ -17,7 +17,7 @@ public class ZipLine : MonoBehaviour
     {
         // Stops within 0.2 units because Lerp by a fraction only approaches the end point, and
         // gives the player its controls back.
-        if (mover && startMoving && Vector3.Distance(mover.transform.position, endPositionTransfrom.transform.position) <= 0.2f)
+        if (mover && startMoving && Vector3.Distance(mover.transform.position, endPositionTransfrom.position) <= 0.2f)
         {
             startMoving = false;
             mover.GetComponent<PlayerController>().enabled = true;
