@@ -10,7 +10,7 @@ using Xunit;
 public class JobTests
 {
     [Fact]
-    public void J1_SplashLoadsTheMenuAfterOneSecond()
+    public void SplashLoadsTheMenuAfterOneSecond()
     {
         Play.From(0);
         Engine.Run(0.9f);
@@ -20,7 +20,7 @@ public class JobTests
     }
 
     [Fact]
-    public void J2_MenuShowsTheSavedLevelPlaysAndExits()
+    public void MenuShowsTheSavedLevelPlaysAndExits()
     {
         Play.From(1);
         PlayerPrefs.SetInt("CurrentLevel", 2);
@@ -35,7 +35,7 @@ public class JobTests
     }
 
     [Fact]
-    public void J3_PlayerRunsAndJumpsOnATapNotOnUi()
+    public void PlayerRunsAndJumpsOnATapNotOnUi()
     {
         var player = Play.Level().players[0].GetComponent<PlayerController>();
         var at = player.transform.position;
@@ -57,7 +57,7 @@ public class JobTests
     }
 
     [Fact]
-    public void J3_PlayerIsLaunchedByPadsTurnedByWallsAndJumpsOffAlongTheNormal()
+    public void PlayerIsLaunchedByPadsTurnedByWallsAndJumpsOffAlongTheNormal()
     {
         var player = Play.Level().players[0].GetComponent<PlayerController>();
         float top = 0;
@@ -72,7 +72,7 @@ public class JobTests
     }
 
     [Fact]
-    public void J4_ComputerRunnersJumpAtJumpWallsAndTurnAtWalls()
+    public void ComputerRunnersJumpAtJumpWallsAndTurnAtWalls()
     {
         var red = Play.Level().players[1].GetComponent<AIController>();
         var controller = red.GetComponent<CharacterController>();
@@ -86,7 +86,7 @@ public class JobTests
     }
 
     [Fact]
-    public void J5_CheckpointsMeasureTheDistanceTravelled()
+    public void CheckpointsMeasureTheDistanceTravelled()
     {
         var gm = Play.Level();
         var ranking = UnityEngine.Object.FindObjectOfType<RankingSystem>();
@@ -103,7 +103,7 @@ public class JobTests
     }
 
     [Fact]
-    public void J6_StandingsFollowTheDistanceTravelled()
+    public void StandingsFollowTheDistanceTravelled()
     {
         var gm = Play.Level();
         var player = gm.players[0].GetComponent<PlayerController>();
@@ -125,7 +125,7 @@ public class JobTests
         d.Length == 1 ? new[] { d } : d.SelectMany(x => Orders(d.Where(y => y != x).ToArray()).Select(rest => rest.Prepend(x).ToArray()));
 
     [Fact]
-    public void J7_ThreeLapsEndTheRaceInArrivalOrder()
+    public void ThreeLapsEndTheRaceInArrivalOrder()
     {
         var gm = Play.Race();
         Engine.Frame();
@@ -145,7 +145,7 @@ public class JobTests
     }
 
     [Fact]
-    public void J8_ResultScreenShowsTheOrderAndLeaves()
+    public void ResultScreenShowsTheOrderAndLeaves()
     {
         var gm = Play.Race();
         Engine.Frame();
@@ -171,7 +171,7 @@ public class JobTests
     }
 
     [Fact]
-    public void J9_PauseFreezesTheGameUntilResumeOrMenu()
+    public void PauseFreezesTheGameUntilResumeOrMenu()
     {
         var player = Play.Level().players[0].transform;
         Play.Click("Pause");
@@ -197,7 +197,7 @@ public class JobTests
     }
 
     [Fact]
-    public void J10_RewardedVideoBuysBoostsThatDoubleTheRun()
+    public void RewardedVideoBuysBoostsThatDoubleTheRun()
     {
         var player = Play.Level().players[0].GetComponent<PlayerController>();
         var ads = ADManage.Instance;
@@ -230,7 +230,7 @@ public class JobTests
     }
 
     [Fact]
-    public void J11_AndroidBridgeCallsTheActivityByNameAndAnswersCallbacks()
+    public void AndroidBridgeCallsTheActivityByNameAndAnswersCallbacks()
     {
         Play.From(1);
         Engine.Frame();
@@ -262,7 +262,7 @@ public class JobTests
     }
 
     [Fact]
-    public void J12_VersionDecidesTheMenuButtons()
+    public void VersionDecidesTheMenuButtons()
     {
         foreach (var (version, kefu, moreGame) in new[] { ("", false, false), ("Vivo", true, false), ("Oppo", true, true) })
         {
@@ -279,7 +279,7 @@ public class JobTests
     }
 
     [Fact]
-    public void J13_AStateChangeFiresItsTriggerOnce()
+    public void AStateChangeFiresItsTriggerOnce()
     {
         var player = Play.Level().players[0];
         player.GetComponent<PlayerController>().enabled = false;
@@ -298,7 +298,7 @@ public class JobTests
     }
 
     [Fact]
-    public void J14_CameraFollowsThePlayerAtMostFiftyUnitsASecond()
+    public void CameraFollowsThePlayerAtMostFiftyUnitsASecond()
     {
         var player = Play.Level().players[0].GetComponent<PlayerController>();
         player.enabled = false;
@@ -312,7 +312,7 @@ public class JobTests
     }
 
     [Fact]
-    public void J15_ZipLineCarriesThePlayerToItsEndAndGivesBackTheControls()
+    public void ZipLineCarriesThePlayerToItsEndAndGivesBackTheControls()
     {
         var gm = Play.Level();
         var player = gm.players[0].GetComponent<PlayerController>();
