@@ -6,7 +6,7 @@ using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>One test a job of ../shared/JOBS.md, played from the start's own scenes.</summary>
+/// <summary>One test for each thing the game does, played in the start's own scenes.</summary>
 public class JobTests
 {
     [Fact]
